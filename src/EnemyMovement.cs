@@ -13,7 +13,7 @@ public class EnemyMovement : MonoBehaviour
     void Start()
     {
 
-        int levelI = PlayerPrefs.GetInt("Level");
+        int levelI = ObscuredPrefs.GetInt("level");
         if (levelI == 0)
         {
             levelI = 1;

@@ -9,6 +9,6 @@ public class HighscoreText : MonoBehaviour {
     void Start()
     {
         txt = GetComponent<Text>();
-        txt.text = "Highscore: " + Gameover.highscore;
+        txt.text = "Highscore: " + Movement.highscore;
 	}
 }

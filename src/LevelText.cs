@@ -28,7 +28,7 @@ public class LevelText : MonoBehaviour {
         // Past level 12, levels reuse scenes 1 to 11; for example level 17 loads Level5.
         if(nextlevel > 12 && nextlevel % 12 != 0)
         {
-            seclevel = nextlevel - 12;
+            seclevel = nextlevel % 12;
         }
         // The announcement stays for two seconds before the scene loads.
         if (nextlevel < 12)
@@ -36,7 +36,7 @@ public class LevelText : MonoBehaviour {
             //Load Level
             Application.LoadLevel("Level" + nextlevel);
         }
-        else if(nextlevel == 12)
+        else if(nextlevel % 12 == 0)
         {
             //Load Miniboss
             Application.LoadLevel("Boss");

@@ -30,8 +30,8 @@ public class Shooting : MonoBehaviour
     public GameObject explode;
 
     /// <summary>
-    /// Marks only bullet one in air; the second laser follows 0.15 s later, so ShootTwice waits on
-    /// bullet one's flag.
+    /// Marks each laser in air as it fires; the second follows 0.15 s later, and ShootTwice waits
+    /// on both flags.
     /// </summary>
     IEnumerator DoubleShot()
     {
@@ -41,12 +41,16 @@ public class Shooting : MonoBehaviour
         
         yield return new WaitForSeconds(.15f);
 
+        bulletTwoInAir = true;
         Instantiate(BulletTwo, gameObject.transform.position, Quaternion.Euler(new Vector3(90, 0, 0)));
         AudioSource.PlayClipAtPoint(laser, transform.position);
     }
     IEnumerator Dead()
     {
 
+        allowedtoMove = false;
+        allowedtoShoot = false;
+        shouldExplode = true;
         AudioSource.PlayClipAtPoint(hurt, transform.position);
         // Waits three times the hurt clip's length so the sound and explosion finish before the
         // Gameover scene loads.
@@ -59,6 +63,7 @@ public class Shooting : MonoBehaviour
     {
         allowedtoMove = true;
         allowedtoShoot = true;
+        shouldExplode = false;
         bulletOneInAir = false;
         bulletTwoInAir = false;
         invinc = 0;
