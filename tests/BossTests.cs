@@ -70,22 +70,26 @@ public class BossTests
 		Assert.Equal("NextLevel", Application.loadedLevelName);
 	}
 
+	/// <summary>Five hits 2.1 s apart; the boss is half dead if they all count.</summary>
+	static bool FiveHitsHalveTheBoss()
+	{
+		for (int hit = 0; hit < 5; hit++, Game.Play(2.1f))
+			Game.Hit(Boss());
+		return BossMovement.halfDead;
+	}
+
 	[Fact]
 	public void TheBossIsUnhurtBeforeItsFirstChargeAndAgainWhileMinionsLive()
 	{
 		Game.Load("Boss");
 		Game.Play(0.02f);
 		BeatMinions();
-		for (int hit = 0; hit < 5; hit++, Game.Play(2.1f))
-			Game.Hit(Boss());
-		Assert.False(BossMovement.halfDead);
+		Assert.False(FiveHitsHalveTheBoss());
 
 		Game.Load("Boss");
 		Game.Play(0.02f);
 		Charge();
-		for (int hit = 0; hit < 5; hit++, Game.Play(2.1f))
-			Game.Hit(Boss());
-		Assert.False(BossMovement.halfDead);
+		Assert.False(FiveHitsHalveTheBoss());
 		Assert.True(GameObject.Find("Forcefield").activeSelf);
 	}
 }

@@ -34,6 +34,8 @@ namespace UnityEngine
 		{
 			scene.Clear();
 			timers.Clear();
+			destroyed.Clear();
+			pendingLevel = null;
 			Application.loadedLevelName = level;
 			LevelLoaded?.Invoke(level);
 		}
@@ -65,11 +67,7 @@ namespace UnityEngine
 			}
 			destroyed.Clear();
 			if (pendingLevel != null)
-			{
-				string level = pendingLevel;
-				pendingLevel = null;
-				Load(level);
-			}
+				Load(pendingLevel);
 		}
 
 		static IEnumerable<MonoBehaviour> Behaviours()
@@ -211,11 +209,7 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
 
-		public string tag
-		{
-			get => gameObject.tag;
-			set => gameObject.tag = value;
-		}
+		public string tag => gameObject.tag;
 
 		public T GetComponent<T>()
 		{
