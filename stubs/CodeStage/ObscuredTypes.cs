@@ -61,7 +61,8 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		/// <summary>A key never set reads 0.</summary>
 		public static int GetInt(string key)
 		{
-			return PlayerPrefs.GetInt(key, Mask(key)) ^ Mask(key);
+			int mask = Mask(key);
+			return PlayerPrefs.GetInt(key, mask) ^ mask;
 		}
 
 		static int Mask(string key)
