@@ -15,6 +15,7 @@ public class BossMovement : MonoBehaviour
         goingback = false;
         comingForward = false;
         veryStart = true;
+        halfDead = false;
     }
     #region BossMovement
     void Update()

@@ -68,6 +68,11 @@ public class BossTests
 		Assert.Equal(4, ObscuredPrefs.GetInt("lives"));
 		Assert.Equal(13, ObscuredPrefs.GetInt("level"));
 		Assert.Equal("NextLevel", Application.loadedLevelName);
+		// The next boss charges at full speed again.
+		Game.Load("Boss");
+		Game.Play(0.02f);
+		Charge();
+		Assert.Equal(-40, Speed());
 	}
 
 	/// <summary>Five hits 2.1 s apart; the boss is half dead if they all count.</summary>

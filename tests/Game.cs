@@ -17,7 +17,6 @@ static class Game
 		Input.buttons.Clear();
 		Input.axes.Clear();
 		Shooting.doubleShot = false;
-		BossMovement.halfDead = false;
 		Engine.Load(level);
 	}
 
