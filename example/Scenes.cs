@@ -90,7 +90,7 @@ public static class Scenes
 		var player = Body(Make("Player", "Player"));
 		player.transform.position = new Vector3(0, 0, -4);
 		var movement = player.AddComponent<Movement>();
-		movement.Sidewaysspeed = 500;
+		movement.Sidewaysspeed = 8;
 		movement.Ships = player.AddComponent<MeshRenderer>().materials = Materials();
 		var shooting = player.AddComponent<Shooting>();
 		(shooting.BulletOne, shooting.BulletTwo, shooting.laser, shooting.hurt, shooting.explode) = (bulletOne, bulletTwo, clip, clip, explode);

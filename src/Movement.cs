@@ -48,9 +48,9 @@ public class Movement : MonoBehaviour {
 		if (Shooting.allowedtoMove) {
 			transform.rotation = Quaternion.Euler (new Vector3(0,0,0));
 			Vector3 pos = new Vector3 (Input.GetAxis ("Horizontal") * 1.3f, Input.GetAxis ("Vertical") * 1.3f, 0);
-			// The velocity is scaled by Time.deltaTime, so Sidewaysspeed must be large. For
-			// example, 500 × 1.3 × 0.016 gives about 10 units per second at full stick.
-			GetComponent<Rigidbody> ().velocity = new Vector3 (pos.x * Sidewaysspeed * Time.deltaTime, pos.y * Sidewaysspeed * Time.deltaTime, 0);
+			// The velocity is in units per second, whatever the frame rate. For example, 8 × 1.3
+			// gives about 10 units per second at full stick.
+			GetComponent<Rigidbody> ().velocity = new Vector3 (pos.x * Sidewaysspeed, pos.y * Sidewaysspeed, 0);
 			// The ship only tilts with the input while it is inside the boundary. At the edge it
 			// stays level.
 			if (!boundary) {

@@ -17,8 +17,11 @@ public class PlayerTests
 		Input.axes["Horizontal"] = 1;
 		Input.axes["Vertical"] = -0.5f;
 		Game.Play(0.02f);
-		Assert.Equal(13, player.GetComponent<Rigidbody>().velocity.x, 3);
-		Assert.Equal(-6.5f, player.GetComponent<Rigidbody>().velocity.y, 3);
+		Assert.Equal(10.4f, player.GetComponent<Rigidbody>().velocity.x, 3);
+		Assert.Equal(-5.2f, player.GetComponent<Rigidbody>().velocity.y, 3);
+		// The same at a slower frame rate.
+		Engine.Step(0.04f);
+		Assert.Equal(10.4f, player.GetComponent<Rigidbody>().velocity.x, 3);
 		Assert.Equal(5, player.transform.rotation.eulerAngles.x, 3);
 		Assert.Equal(350, player.transform.rotation.eulerAngles.z, 3);
 
