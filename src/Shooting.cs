@@ -5,7 +5,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
 /// Player ship: fires one laser at a time, or a timed pair when doubleShot is set, and takes hits
-/// unless invinc is above zero.
+/// unless invinc is above zero or it explodes.
 /// </summary>
 public class Shooting : MonoBehaviour
 {
@@ -75,9 +75,9 @@ public class Shooting : MonoBehaviour
 
         if (hit.tag == "EnemyBullet" || hit.tag == "Enemy")
         {
-            // Any hit while invinc is above zero is ignored, so one collision cannot cost several
-            // lives.
-            if (invinc <= 0)
+            // Any hit while invinc is above zero, or once the ship explodes, is ignored, so one
+            // collision cannot cost several lives.
+            if (invinc <= 0 && !shouldExplode)
             {
                 Movement.lives--;
                 // Saved at once so the count carries into the next scene.
