@@ -2,7 +2,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J9: the boss level.</summary>
+/// <summary>The boss level.</summary>
 public class BossTests
 {
 	static GameObject Boss() => GameObject.Find("BossShip");

@@ -3,7 +3,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J7: the enemy wave, J8: enemy kills.</summary>
+/// <summary>The enemy wave and enemy kills.</summary>
 public class EnemyTests
 {
 	[Fact]

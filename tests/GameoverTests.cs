@@ -2,7 +2,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J10: game over, J11: the score and lives captions.</summary>
+/// <summary>Game over, and the score and lives captions.</summary>
 public class GameoverTests
 {
 	static void GameOver(int score)

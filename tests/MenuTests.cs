@@ -2,7 +2,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J2: the menu, and J3: the level announcement.</summary>
+/// <summary>The menu, and the level announcement.</summary>
 public class MenuTests
 {
 	[Fact]

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J4: the ship's movement, J5: its firing, J6: hits and death.</summary>
+/// <summary>The ship's movement, its firing, and hits and death.</summary>
 public class PlayerTests
 {
 	static int Count(string name) => Engine.scene.Count(g => g.name == name);

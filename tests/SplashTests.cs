@@ -3,7 +3,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1: the splash countdown and the cheating detector it starts.</summary>
+/// <summary>The splash countdown and the cheating detector it starts.</summary>
 public class SplashTests
 {
 	[Fact]
