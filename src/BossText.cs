@@ -5,10 +5,10 @@ public class BossText : MonoBehaviour
     void Start()
     {
         // Hides the banner 4 seconds after Start; the string must match the method name exactly.
-        Invoke("STAWP", 4f);
+        Invoke("Hide", 4f);
     }
 
-    void STAWP()
+    void Hide()
     {
         this.gameObject.SetActive(false);
     }

@@ -18,11 +18,11 @@ public class EnemyBulletOne : MonoBehaviour
         if(hit.tag == "Player" || hit.tag =="BulletEnd")
         {
             // Waits one second after a hit before destroying the bullet.
-            Invoke("Destroydabull", 1f);
+            Invoke("DestroyBullet", 1f);
         }
     }
 
-    void Destroydabull()
+    void DestroyBullet()
     {
         Destroy(this.gameObject);
     }
