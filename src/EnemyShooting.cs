@@ -120,8 +120,8 @@ public class EnemyShooting :MonoBehaviour {
 				// the next level, and reload once the death sound has finished playing.
 				if (Enemy1 == null && Enemy2 == null && Enemy3 == null) {
 					
-					GameObject lastEnemy = GameObject.Find ("PlayerBullet2(Clone)");
-					if (lastEnemy != null) {Destroy (lastEnemy.gameObject); }
+					GameObject secondLaser = GameObject.Find ("PlayerBullet2(Clone)");
+					if (secondLaser != null) {Destroy (secondLaser); }
 					
 					gameObject.tag = "DeadEnemy";
 					
