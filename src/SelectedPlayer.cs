@@ -22,21 +22,13 @@ public class SelectedPlayer : MonoBehaviour {
 		if (hit.tag == "Canvas"){
 			// The item grows by 30 on entering the Canvas trigger and shrinks by 30 on exit. Enter
 			// and exit must stay paired, or the size drifts.
-			var x = me.sizeDelta.x + 30;
-			var y = me.sizeDelta.y + 30;
-			Vector2 temp= new Vector2(x,y);
-			
-			me.sizeDelta = temp;
+			me.sizeDelta = new Vector2(me.sizeDelta.x + 30, me.sizeDelta.y + 30);
 		}	
 	}
 
 	void OnTriggerExit2D(Collider2D hit) {
 		if (hit.tag == "Canvas"){
-			var x = me.sizeDelta.x - 30;
-			var y = me.sizeDelta.y - 30;
-			Vector2 temp= new Vector2(x,y);
-
-			me.sizeDelta = temp;
+			me.sizeDelta = new Vector2(me.sizeDelta.x - 30, me.sizeDelta.y - 30);
 		}	
 	}
 }

@@ -191,7 +191,6 @@ public class Shooting : MonoBehaviour
         {
             alph -= Time.deltaTime / 2f;
         }
-        var newColor = new Color(mat.color.r, mat.color.g, mat.color.b, alph);
-        mat.color = newColor;
+        mat.color = new Color(mat.color.r, mat.color.g, mat.color.b, alph);
     }
 }
