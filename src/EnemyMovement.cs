@@ -13,13 +13,13 @@ public class EnemyMovement : MonoBehaviour
     void Start()
     {
 
-        int levelI = ObscuredPrefs.GetInt("level");
-        if (levelI == 0)
+        int level = ObscuredPrefs.GetInt("level");
+        if (level == 0)
         {
-            levelI = 1;
+            level = 1;
         }
         // Integer division: levels 1–19 add 0, and level 20 gives 0.7 + 1 = 1.7.
-        levelSpeedplus = levelI / 20;
+        levelSpeedplus = level / 20;
         leftRightSpeed = 0.7f+levelSpeedplus;
 
     }

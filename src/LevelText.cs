@@ -5,7 +5,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 public class LevelText : MonoBehaviour {
 
     Text txt;
-    int seclevel;
+    int sceneLevel;
     IEnumerator loadNext()
     {
         int nextlevel = ObscuredPrefs.GetInt("level");
@@ -28,7 +28,7 @@ public class LevelText : MonoBehaviour {
         // Past level 12, levels reuse scenes 1 to 11; for example level 17 loads Level5.
         if(nextlevel > 12 && nextlevel % 12 != 0)
         {
-            seclevel = nextlevel % 12;
+            sceneLevel = nextlevel % 12;
         }
         // The announcement stays for two seconds before the scene loads.
         if (nextlevel < 12)
@@ -43,7 +43,7 @@ public class LevelText : MonoBehaviour {
         }
         else
         {
-            Application.LoadLevel("Level" + seclevel);
+            Application.LoadLevel("Level" + sceneLevel);
         }
 
     }

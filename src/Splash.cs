@@ -9,11 +9,11 @@ using UnityEngine.SocialPlatforms;
 
 public class Splash : MonoBehaviour {
 
-	private float timey;
+	private float timer;
 	
 	// Use this for initialization
 	void Start () {
-		timey = 2;
+		timer = 2;
 
 		// This detector is started here, before the menu loads. If it fires, the game quits.
 		ObscuredCheatingDetector.StartDetection(OnObscuredTypeCheatingDetected);
@@ -22,9 +22,9 @@ public class Splash : MonoBehaviour {
 	void FixedUpdate () {
 		// Counts down a 2-second splash. Time.deltaTime inside FixedUpdate gives the fixed
 		// timestep.
-		timey = timey - Time.deltaTime;
+		timer = timer - Time.deltaTime;
 		
-		if (timey <= 0) {
+		if (timer <= 0) {
 
 			Application.LoadLevel ("Menu");
 		}
