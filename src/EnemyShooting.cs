@@ -201,8 +201,8 @@ public class EnemyShooting :MonoBehaviour {
 
 
 
-				// This check is not inside the bullet-tag check above, so any trigger that enters
-				// a minion damages it.
+				// Still inside the bullet-tag check above, so only the player's lasers damage a
+				// minion.
 				if (gameObject.name == "MinionShip" ){
 				bosslives = bosslives - 2;
 
